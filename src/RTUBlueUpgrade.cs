@@ -64,9 +64,8 @@ namespace RTU_Blue_Upgrade
 
         private void buttonBrowseRTUImage_Click(object sender, EventArgs e)
         {
-            // InitialDirectory is given the remembered file path, not its folder.
             if (File.Exists(Properties.Settings.Default.lastRTUImagePath))
-                    openRTUImageFileDialog.InitialDirectory = Properties.Settings.Default.lastRTUImagePath;
+                    openRTUImageFileDialog.InitialDirectory = Path.GetDirectoryName(Properties.Settings.Default.lastRTUImagePath);
                 else
                     openRTUImageFileDialog.InitialDirectory = Directory.GetCurrentDirectory();
 
@@ -81,7 +80,7 @@ namespace RTU_Blue_Upgrade
         private void buttonBrowse1WireImage_Click(object sender, EventArgs e)
         {
             if (File.Exists(Properties.Settings.Default.last1WireImagePath))
-                open1WireImageFileDialog.InitialDirectory = Properties.Settings.Default.last1WireImagePath;
+                open1WireImageFileDialog.InitialDirectory = Path.GetDirectoryName(Properties.Settings.Default.last1WireImagePath);
             else
                 open1WireImageFileDialog.InitialDirectory = Directory.GetCurrentDirectory();
 

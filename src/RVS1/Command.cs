@@ -136,12 +136,16 @@ namespace RTU_Blue_Upgrade.RVS1
 
         public byte[] SendRecv(SerialPort serialPort)
         {
-            // The wait cursor is restored only on success; if Send or Recv throws, it stays set.
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-            Send(serialPort);
-            byte[] ret = Recv(serialPort);
-            System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
-            return ret;
+            try
+            {
+                Send(serialPort);
+                return Recv(serialPort);
+            }
+            finally
+            {
+                System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
+            }
         }
 
         /// <summary>

@@ -101,7 +101,7 @@ namespace RTU_Blue_Upgrade.RVS1
                     dataPacketsStr += "(crc error)</pkt>";
                     // When this is thrown, data already holds the earlier chunks and
                     // dataPacketsStr holds the trace so far.
-                    throw new ArgumentException("Corrupt packet data");
+                    throw new CRCException("Corrupt packet data");
                 }
                 dataPacketsStr += "</pkt>";
             }

@@ -4,8 +4,8 @@ namespace RTU_Blue_Upgrade.RVS1.Commands
 {
     class ChangeBaud : Command
     {
-        //'W' 'B' 0=9600 or 5=115200
-        public enum Baud : byte { B9600 = 0, B115200 = 5 };
+        //'W' 'B' 0=9600, 5=115200 or 7=460800
+        public enum Baud : byte { B9600 = 0, B115200 = 5, B460800 = 7 };
 
         public ChangeBaud(Baud baud)
         {
