@@ -73,8 +73,9 @@ namespace RTU_Blue_Upgrade.Tests
         {
             using (new Units("7"))
             {
-                Settings.Default.lastComPort = "";
                 RTUBlueUpgrade form = Start(1, 253);
+                Settings.Default.lastComPort = "";
+                Settings.Default.Save();
                 UI.Get<ComboBox>(form, "comPortList").SelectedItem = Units.Port;
                 UI.Get<NumericUpDown>(form, "numericUpDownRtuMax").Value = 2;
                 UI.Get<NumericUpDown>(form, "numericUpDownRtuMin").Value = 2;
