@@ -74,7 +74,7 @@ namespace RTU_Blue_Upgrade.Tests
             using (new Units("7"))
             {
                 RTUBlueUpgrade form = Start(1, 253);
-                Settings.Default.lastComPort = "";
+                Settings.Default.lastComPort = Settings.Default.last1WireImagePath = "";
                 Settings.Default.Save();
                 UI.Get<ComboBox>(form, "comPortList").SelectedItem = Units.Port;
                 UI.Get<NumericUpDown>(form, "numericUpDownRtuMax").Value = 2;
