@@ -211,25 +211,27 @@ namespace RTU_Blue_Upgrade.Tests
                 CommandsWindow window = Open(1);
                 SerialPort port = UI.Get<SerialPort>(window, "serialPort");
                 string[] seen = null;
+                System.Diagnostics.Stopwatch sent = new System.Diagnostics.Stopwatch();
 
                 UI.Click(window, "buttonSniff_Click", f =>
                 {
                     ListBox list = f is Sniffer ? UI.Get<ListBox>(f, "listBoxSniffLog") : null;
                     if (list == null || seen != null)
                         return;
-                    if (f.Tag == null)
+                    if (!sent.IsRunning)
                     {
-                        f.Tag = "sent";
+                        sent.Start();
                         new RVS1.Commands.EV { Destination = 1 }.Send(port);
                         new RVS1.Commands.SendChNum { Destination = 1 }.Send(port);
                     }
-                    else if (list.Items.Count == 2)
+                    else if (list.Items.Count == 2 || sent.Elapsed.TotalSeconds > 5)
                     {
                         seen = list.Items.Cast<string>().ToArray();
                         f.Close();
                     }
                 });
 
+                Assert.Equal(2, seen.Length);
                 Assert.Contains("<src> 1", seen[0]);
                 Assert.Contains("<len> 20", seen[0]);
                 Assert.Contains("<pkt> 31-2D-57-69-72-65", seen[0]);
