@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
@@ -27,6 +28,21 @@ namespace RTU_Blue_Upgrade.Tests
             return path;
         }
 
+        /// <summary>Fills the image box of kind ("RTU" or "1Wire") and clicks its upgrade button.</summary>
+        static List<string> Upgrade(string kind, string image, byte from, byte to, Action<Form> onForm = null)
+        {
+            RTUBlueUpgrade form = Start(from, to);
+            UI.Get<TextBox>(form, "textBox" + kind + "ImagePath").Text = image;
+            List<string> texts = UI.Click(form, kind == "RTU" ? "buttonUpgradeRTU_Click" : "buttonUpload1Wire_Click", onForm);
+            form.Close();
+            return texts;
+        }
+
+        static bool Status(Form form, Func<string, bool> test)
+        {
+            return form is RVS1.Upgrade.ProgressForm && test(UI.Get<Label>(form, "upgradeLabel").Text);
+        }
+
         [Fact]
         public void StartListsSortedPortsAndRestoresRememberedValues()
         {
@@ -36,7 +52,7 @@ namespace RTU_Blue_Upgrade.Tests
                 Settings.Default.last1WireImagePath = "/tmp/ow.bin";
                 RTUBlueUpgrade form = Start(2, 9);
                 ComboBox ports = UI.Get<ComboBox>(form, "comPortList");
-                string[] sorted = SerialPort.GetPortNames().OrderBy(p => p, StringComparer.Ordinal).ToArray();
+                string[] sorted = SerialPort.GetPortNames().OrderBy(p => p).ToArray();
 
                 Assert.Equal(sorted, ports.Items.Cast<string>());
                 Assert.Equal(Units.Port, ports.Text);
@@ -55,16 +71,12 @@ namespace RTU_Blue_Upgrade.Tests
         {
             using (Units units = new Units("1 3 --not-rtub 2"))
             {
-                RTUBlueUpgrade form = Start(1, 4);
-                UI.Get<TextBox>(form, "textBoxRTUImagePath").Text = Image(2500);
-
-                var texts = UI.Click(form, "buttonUpgradeRTU_Click");
+                var texts = Upgrade("RTU", Image(2500), 1, 4);
 
                 Assert.Equal(new[] { "RTU at address 1 successfully upgraded", "RTU at address 3 successfully upgraded" }, texts);
-                string[] log = units.Log;
-                Assert.Equal(new[] { "1 US 52", "3 US 52" }, log.Where(l => l.Contains(" US ")));
-                Assert.Equal(new[] { "254 UD 0000", "254 UD 0001", "254 UD 0002" }, log.Where(l => l.Contains(" UD ")));
-                form.Close();
+                string[] steps = units.Log.Where(l => !l.Contains(" ID ")).ToArray();
+                Assert.Equal(new[] { "254 WB 05", "1 US 52", "3 US 52", "1 WB 07", "3 WB 07", "254 UD 0000", "254 UD 0001", "254 UD 0002", "1 UV ffff", "3 UV ffff" }, steps.Take(10));
+                Assert.Equal(new[] { "1 UC", "3 UC", "254 WB" }, steps.Skip(10).Select(l => l.Remove(l.LastIndexOf(' '))));
             }
         }
 
@@ -126,27 +138,18 @@ namespace RTU_Blue_Upgrade.Tests
         {
             using (Units units = new Units("1"))
             {
-                RTUBlueUpgrade form = Start(1, 1);
-                UI.Get<TextBox>(form, "textBox1WireImagePath").Text = Image(1024);
-
-                var texts = UI.Click(form, "buttonUpload1Wire_Click");
-
-                Assert.Equal(new[] { "RTU at address 1 successfully upgraded" }, texts);
+                Assert.Equal(new[] { "RTU at address 1 successfully upgraded" }, Upgrade("1Wire", Image(1024), 1, 1));
                 Assert.Contains("1 US 57", units.Log);
-                form.Close();
             }
         }
 
         [Fact]
         public void UpgradeRejectsAMissingOrOversizedImage()
         {
-            RTUBlueUpgrade form = Start(1, 1);
-            UI.Get<TextBox>(form, "textBoxRTUImagePath").Text = "/tmp/no-such-image.bin";
-            UI.Get<TextBox>(form, "textBox1WireImagePath").Text = Image(RVS1.Upgrade.UpgradeFile.MaxSize(RVS1.Upgrade.UpgradeFile.ImageType.OW_IMAGE) + 1);
+            string oversized = Image(RVS1.Upgrade.UpgradeFile.MaxSize(RVS1.Upgrade.UpgradeFile.ImageType.OW_IMAGE) + 1);
 
-            Assert.Equal(new[] { "Invalid file path" }, UI.Click(form, "buttonUpgradeRTU_Click"));
-            Assert.Equal(new[] { "Invalid file path" }, UI.Click(form, "buttonUpload1Wire_Click"));
-            form.Close();
+            Assert.Equal(new[] { "Invalid file path" }, Upgrade("RTU", "/tmp/no-such-image.bin", 1, 1));
+            Assert.Equal(new[] { "Invalid file path" }, Upgrade("1Wire", oversized, 1, 1));
         }
 
         [Fact]
@@ -154,12 +157,8 @@ namespace RTU_Blue_Upgrade.Tests
         {
             using (Units units = new Units("7"))
             {
-                RTUBlueUpgrade form = Start(1, 2);
-                UI.Get<TextBox>(form, "textBoxRTUImagePath").Text = Image(100);
-
-                Assert.Equal(new[] { "Upgrade Failed: Could not find any RTUs" }, UI.Click(form, "buttonUpgradeRTU_Click"));
+                Assert.Equal(new[] { "Upgrade Failed: Could not find any RTUs" }, Upgrade("RTU", Image(100), 1, 2));
                 Assert.DoesNotContain(units.Log, l => l.Contains(" US "));
-                form.Close();
             }
         }
 
@@ -168,13 +167,10 @@ namespace RTU_Blue_Upgrade.Tests
         {
             using (Units units = new Units("1"))
             {
-                RTUBlueUpgrade form = Start(1, 3);
-                UI.Get<TextBox>(form, "textBoxRTUImagePath").Text = Image(100);
                 bool stopped = false;
-
-                var texts = UI.Click(form, "buttonUpgradeRTU_Click", f =>
+                var texts = Upgrade("RTU", Image(100), 1, 3, f =>
                 {
-                    if (!stopped && f is RVS1.Upgrade.ProgressForm && UI.Get<Label>(f, "upgradeLabel").Text.EndsWith("Found at: 1"))
+                    if (!stopped && Status(f, s => s.EndsWith("Found at: 1")))
                     {
                         units.Signal("STOP");
                         stopped = true;
@@ -182,7 +178,6 @@ namespace RTU_Blue_Upgrade.Tests
                 });
 
                 Assert.Equal(new[] { "Error Reading RTU.. Timed out." }, texts);
-                form.Close();
             }
         }
 
@@ -191,14 +186,8 @@ namespace RTU_Blue_Upgrade.Tests
         {
             using (Units units = new Units("1 --lose 1"))
             {
-                RTUBlueUpgrade form = Start(1, 1);
-                UI.Get<TextBox>(form, "textBoxRTUImagePath").Text = Image(3000);
-
-                var texts = UI.Click(form, "buttonUpgradeRTU_Click");
-
-                Assert.Equal(new[] { "RTU at address 1 successfully upgraded" }, texts);
+                Assert.Equal(new[] { "RTU at address 1 successfully upgraded" }, Upgrade("RTU", Image(3000), 1, 1));
                 Assert.Contains("1 UD 0001", units.Log);
-                form.Close();
             }
         }
 
@@ -207,19 +196,15 @@ namespace RTU_Blue_Upgrade.Tests
         {
             using (Units units = new Units("1"))
             {
-                RTUBlueUpgrade form = Start(1, 3);
-                UI.Get<TextBox>(form, "textBoxRTUImagePath").Text = Image(100);
-
-                var texts = UI.Click(form, "buttonUpgradeRTU_Click", f =>
+                var texts = Upgrade("RTU", Image(100), 1, 3, f =>
                 {
-                    if (f is RVS1.Upgrade.ProgressForm && UI.Get<Label>(f, "upgradeLabel").Text.StartsWith("Scanning"))
+                    if (Status(f, s => s.StartsWith("Scanning")))
                         UI.Get<Button>(f, "cancelButton").PerformClick();
                 });
 
                 Assert.Empty(texts);
                 Assert.DoesNotContain(units.Log, l => l.Contains(" US "));
                 Assert.Equal("254 WB 05", units.Log.Last());
-                form.Close();
             }
         }
     }
