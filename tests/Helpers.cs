@@ -113,17 +113,5 @@ namespace RTU_Blue_Upgrade.Tests
             }
             throw new MissingFieldException(owner.GetType().Name, field);
         }
-
-        /// <summary>Pumps this thread's messages until done holds or the seconds pass.</summary>
-        public static bool Wait(Func<bool> done, int seconds = 5)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!done() && watch.Elapsed.TotalSeconds < seconds)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return done();
-        }
     }
 }
