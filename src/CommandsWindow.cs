@@ -168,8 +168,8 @@ public partial class CommandsWindow: Form {
 
     try {
       // Polls each cable map index until the unit returns a blank response, so the loop normally
-      // ends well before 0xffff. A timeout also ends the scan, and whatever was read before it
-      // stays in place.
+      // ends well before 0xffff. A timeout or a corrupt reply also ends the scan, and whatever
+      // was read before it stays in place.
       for (ushort indx = 0; indx < 0xffff; ++indx) {
         RVS1.Commands.SendSerial sendSerial = new RVS1.Commands.SendSerial(indx);
         sendSerial.Destination = (ushort)numericRtuAddress.Value;
@@ -195,7 +195,7 @@ public partial class CommandsWindow: Form {
         // reply.
         Thread.Sleep(10);
       }
-    } catch (System.TimeoutException) { }
+    } catch (System.TimeoutException) { } catch (Utilities.CRCException) { }
 
     if (comboBoxTN.Items.Count > 0) {
       comboBoxTN.SelectedIndex = 0;
@@ -209,8 +209,9 @@ public partial class CommandsWindow: Form {
   }
 
   private void buttonCB_Click(object sender, EventArgs e) {
-    // A non-empty reply is treated as an error and shown as a popup for 3 seconds. An empty reply
-    // clears the tooltip.
+    // With no index picked nothing is sent. A non-empty reply is treated as an error and shown as
+    // a popup for 3 seconds. An empty reply clears the tooltip.
+    if (comboBoxCB.SelectedIndex < 0) return;
     string c = CmdSendRecv(new RVS1.Commands.WriteCableMap((ushort)comboBoxCB.SelectedIndex, (byte)numericUpDownCableNum.Value, (byte)numericUpDownSensorNum.Value));
 
     // pop up an error tool tip if failed
@@ -223,7 +224,7 @@ public partial class CommandsWindow: Form {
   private void comboBoxCB_SelectedIndexChanged(object sender, EventArgs e) {
     // change the numeric values,
     // and change the txtbox to keep in sych
-    if (comboBoxCB.SelectedIndex < cableMap.Length) {
+    if (comboBoxCB.SelectedIndex >= 0 && comboBoxCB.SelectedIndex < cableMap.Length) {
       numericUpDownCableNum.Value = cableMap[comboBoxCB.SelectedIndex].CableNum;
       numericUpDownSensorNum.Value = cableMap[comboBoxCB.SelectedIndex].SensorNum;
     }else {
@@ -232,7 +233,7 @@ public partial class CommandsWindow: Form {
     }
 
     // Keeps the serial-number combo text on the same index as the selected cable map slot.
-    if (comboBoxCB.SelectedIndex < comboBoxTN.Items.Count)
+    if (comboBoxCB.SelectedIndex >= 0 && comboBoxCB.SelectedIndex < comboBoxTN.Items.Count)
       comboBoxTN.Text = comboBoxTN.Items[comboBoxCB.SelectedIndex].ToString();
   }
 

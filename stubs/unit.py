@@ -3,10 +3,10 @@
 
 Opens a pseudo-terminal, links its other end at a path (default /dev/ttyUSB0) and answers the
 program's frames there as one unit per address given, keeping the state the requests change.
-    python3 stubs/unit.py [--link PATH] [--lose N] [--not-rtub ADDR ...] ADDR ...
---lose N drops UD packet N the first time each unit receives it; --not-rtub makes units at those
-addresses answer ID as some other device. Each frame received is printed: destination, command
-and the next two payload bytes in hex.
+    python3 stubs/unit.py [--link PATH] [--lose N [--lose-times K]] [--not-rtub ADDR ...] ADDR ...
+--lose N drops UD packet N the first K times (default once) each unit receives it; --not-rtub
+makes units at those addresses answer ID as some other device. Each frame received is printed:
+destination, command and the next two payload bytes in hex.
 """
 import argparse
 import os
@@ -65,7 +65,7 @@ class Unit:
                         [2, 1, 0x330102030405, 75.3, 38.2, 0.8]]
         self.packets = {}
         self.total = 0
-        self.lost = set()
+        self.lost = 0
 
     def readings(self, width, second):
         out = bytes([len(self.sensors)])
@@ -126,6 +126,9 @@ class Unit:
             index = struct.unpack('>H', arg[:2])[0]
             if index >= len(self.sensors):
                 return b'No sensor at index %d' % index
+            taken = [i for i, s in enumerate(self.sensors) if s[:2] == list(arg[2:4]) and i != index]
+            if taken:
+                return b'Cable %d sensor %d is at index %d' % (arg[2], arg[3], taken[0])
             self.sensors[index][:2] = arg[2], arg[3]
             return b''
         if cmd == b'PC':
@@ -140,8 +143,8 @@ class Unit:
             return b'AK'
         if cmd == b'UD':
             num, left = struct.unpack('>HH', arg[:4])
-            if num == lose and num not in self.lost:
-                self.lost.add(num)
+            if num == lose[0] and self.lost < lose[1]:
+                self.lost += 1
             else:
                 self.packets[num] = arg[4:]
             self.total = num + left + 1
@@ -199,6 +202,7 @@ def main():
     parser.add_argument('addresses', nargs='*', type=int, default=[1])
     parser.add_argument('--link', default='/dev/ttyUSB0')
     parser.add_argument('--lose', type=int, default=-1)
+    parser.add_argument('--lose-times', type=int, default=1)
     parser.add_argument('--not-rtub', nargs='*', type=int, default=[])
     args = parser.parse_args()
     units = [Unit(a, True) for a in args.addresses] + [Unit(a, False) for a in args.not_rtub]
@@ -219,14 +223,14 @@ def main():
                 print(dest, data[:2].decode('latin-1'), data[2:4].hex(), flush=True)
                 if not extended and dest == BROADCAST & 0xFF:
                     for unit in units:
-                        unit.handle(data, extended, args.lose)
+                        unit.handle(data, extended, (args.lose, args.lose_times))
                     continue
                 if extended and dest == BROADCAST:
                     targets = units[:1]
                 else:
                     targets = [u for u in units if (u.addr if extended else u.addr & 0xFF) == dest]
                 for unit in targets:
-                    answer = unit.handle(data, extended, args.lose)
+                    answer = unit.handle(data, extended, (args.lose, args.lose_times))
                     if answer is not None:
                         os.write(master, reply(extended, dest, answer))
     except KeyboardInterrupt:

@@ -178,24 +178,29 @@ namespace RTU_Blue_Upgrade.Tests
             using (Units units = new Units("1"))
             {
                 CommandsWindow window = Open(1);
-                UI.Click(window, "buttonCB_Click");
-                Control tip = UI.Get<Control>(UI.Get<ToolTip>(window, "toolTip"), "tooltip_window");
-                Assert.True(tip.Visible);
-                Assert.Equal("No sensor at index 65535", tip.Text);
-
                 UI.Click(window, "buttonTN_Click");
                 ComboBox serials = UI.Get<ComboBox>(window, "comboBoxTN");
                 Assert.Equal(3, serials.Items.Count);
                 Assert.Equal(" 1. [  1,   2] 68.0°F, 51.0%   LE#1 (28 22F0E1D2C3B4 C5) ", serials.Items[1]);
-                Assert.Equal(new[] { "1 TN 0000", "1 TN 0001", "1 TN 0002", "1 TN 0003" }, units.Log.Skip(1));
+                Assert.Equal(new[] { "1 TN 0000", "1 TN 0001", "1 TN 0002", "1 TN 0003" }, units.Log);
 
                 serials.SelectedIndex = 1;
+                NumericUpDown cable = UI.Get<NumericUpDown>(window, "numericUpDownCableNum");
+                NumericUpDown sensor = UI.Get<NumericUpDown>(window, "numericUpDownSensorNum");
                 Assert.Equal(1, UI.Get<ComboBox>(window, "comboBoxCB").SelectedIndex);
-                Assert.Equal(2, UI.Get<NumericUpDown>(window, "numericUpDownSensorNum").Value);
-                UI.Get<NumericUpDown>(window, "numericUpDownCableNum").Value = 4;
+                Assert.Equal(2, sensor.Value);
+                sensor.Value = 1;
+                UI.Click(window, "buttonCB_Click");
+                Control tip = UI.Get<Control>(UI.Get<ToolTip>(window, "toolTip"), "tooltip_window");
+                Assert.True(tip.Visible);
+                Assert.Equal("Cable 1 sensor 1 is at index 0", tip.Text);
+                cable.Value = 4;
                 UI.Click(window, "buttonCB_Click");
                 UI.Click(window, "buttonTN_Click");
-                Assert.StartsWith(" 1. [  4,   2]", serials.Items[1].ToString());
+                Assert.StartsWith(" 1. [  4,   1]", serials.Items[1].ToString());
+
+                serials.SelectedIndex = -1;
+                Assert.Equal(255, cable.Value);
 
                 UI.Click(window, "buttonPC_Click");
                 Assert.Equal("Map synced 3", Text(window, "labelPC"));

@@ -179,15 +179,36 @@ namespace RTU_Blue_Upgrade.Tests
 
                 Assert.Equal(new[] { "Error Reading RTU.. Timed out." }, texts);
             }
+            using (Units units = new Units("1 3"))
+            {
+                var texts = Upgrade("RTU", Image(100), 1, 3, f =>
+                {
+                    if (Status(f, s => s.StartsWith("Finalizing")))
+                        units.Signal("STOP");
+                });
+
+                Assert.Equal(new[] { "RTU at address 1 successfully upgraded", "Timed out while finalizing upgrade for RTU at 3" }, texts);
+            }
         }
 
         [Fact]
-        public void LostPacketIsFoundAndResent()
+        public void LostPacketIsResentAndOneThatStaysLostFailsTheUnit()
         {
             using (Units units = new Units("1 --lose 1"))
             {
                 Assert.Equal(new[] { "RTU at address 1 successfully upgraded" }, Upgrade("RTU", Image(3000), 1, 1));
                 Assert.Contains("1 UD 0001", units.Log);
+            }
+            using (Units units = new Units("1 --lose 1 --lose-times 100"))
+            {
+                var texts = Upgrade("RTU", Image(3000), 1, 1, f =>
+                {
+                    if (f is RVS1.Upgrade.ProgressForm && units.Log.Count(l => l == "1 UD 0001") > 10)
+                        UI.Get<Button>(f, "cancelButton").PerformClick();
+                });
+
+                Assert.Equal(new[] { "Upgrade Failed for RTU at address 1" }, texts);
+                Assert.Equal(5, units.Log.Count(l => l == "1 UD 0001"));
             }
         }
 

@@ -49,8 +49,11 @@ namespace RTU_Blue_Upgrade.Tests
         {
             byte[] wire = new Payload { Bytes = Bytes(130) }.Packetize();
             wire[70] ^= 0x40;
+            byte[] lastPiece = new Payload { Bytes = Bytes(5) }.Packetize();
+            lastPiece[2] ^= 0x40;
 
             Assert.Equal("Corrupt packet data", Assert.Throws<CRCException>(() => new Payload(wire)).Message);
+            Assert.Throws<CRCException>(() => new Payload(lastPiece));
         }
 
         [Fact]

@@ -119,6 +119,11 @@ namespace RTU_Blue_Upgrade.RVS1
 
                 crcPacket = System.BitConverter.ToUInt16(packetData, j);
 
+                if (crcData != crcPacket)
+                {
+                    dataPacketsStr += "(crc error)</pkt>";
+                    throw new CRCException("Corrupt packet data");
+                }
                 dataPacketsStr += "</pkt>";
             }
         }

@@ -77,9 +77,15 @@ namespace RTU_Blue_Upgrade.RVS1.Upgrade
 
       ProcessEvents();
 
-      RunUpgradeCommands();
-      Close();
-      serialPort.Close();
+      try
+      {
+        RunUpgradeCommands();
+      }
+      finally
+      {
+        Close();
+        serialPort.Close();
+      }
     }
 
     public List<byte> Slaves
@@ -353,9 +359,11 @@ namespace RTU_Blue_Upgrade.RVS1.Upgrade
         {
           command.SendRecv(serialPort);
         }
-        catch (System.IO.IOException)
+        catch (Exception e) when (e is TimeoutException || e is System.IO.IOException)
         {
+          // The command may still hold the last unit's reply, so none is read for this unit.
           MessageBox.Show("Timed out while finalizing upgrade for RTU at " + addr, "Error");
+          continue;
         }
 
         // If the Response is AK, print successful, else print failed.
@@ -430,8 +438,9 @@ namespace RTU_Blue_Upgrade.RVS1.Upgrade
 
         if (fileCRC != upCrc)
         {
-          // Checks packets one by one; after a resend p-- rechecks the same packet, so a packet
-          // that keeps failing repeats with no limit.
+          // Checks packets one by one; after a resend p-- rechecks the same packet, up to 5 resends
+          // of one packet, after which the unit is left to fail at finalization.
+          int resends = 0;
           for (ushort p = 0; p < upgradeFile.Packets.Count; p++)
           {
             statusLabel.Text = "Upgrade for slave: " + slave + " corrupted. Scanning for corrupt packet";
@@ -461,14 +470,17 @@ namespace RTU_Blue_Upgrade.RVS1.Upgrade
 
               upCrc = command.ResponsePacketCRC();
 
-              // Whole image now matches; the remaining packets are not checked.
-              if (fileCRC == upCrc)
+              // Whole image now matches, or this packet was resent 5 times; the remaining packets are
+              // not checked.
+              if (fileCRC == upCrc || ++resends == 5)
               {
                 break;
               }
 
               p--;
             }
+            else
+              resends = 0;
           }
         }
       }
