@@ -215,6 +215,7 @@ def main():
     os.symlink(os.ttyname(slave), args.link)
     print('units %s on %s' % (' '.join(str(u.addr) for u in units), args.link), flush=True)
     buf = bytearray()
+    lose = (args.lose, args.lose_times)
     try:
         while True:
             select.select([master], [], [])
@@ -223,14 +224,14 @@ def main():
                 print(dest, data[:2].decode('latin-1'), data[2:4].hex(), flush=True)
                 if not extended and dest == BROADCAST & 0xFF:
                     for unit in units:
-                        unit.handle(data, extended, (args.lose, args.lose_times))
+                        unit.handle(data, extended, lose)
                     continue
                 if extended and dest == BROADCAST:
                     targets = units[:1]
                 else:
                     targets = [u for u in units if (u.addr if extended else u.addr & 0xFF) == dest]
                 for unit in targets:
-                    answer = unit.handle(data, extended, (args.lose, args.lose_times))
+                    answer = unit.handle(data, extended, lose)
                     if answer is not None:
                         os.write(master, reply(extended, dest, answer))
     except KeyboardInterrupt:
