@@ -23,7 +23,7 @@ namespace RTU_Blue_Upgrade
 
             // Reads the setting and writes it back, then saves, so the value lands in the user
             // settings file.
-            Properties.Settings.Default.slaveScanTimeoutMS = ((Properties.Settings)Properties.Settings.Default).slaveScanTimeoutMS;
+            Properties.Settings.Default.slaveScanTimeoutMS = Properties.Settings.Default.slaveScanTimeoutMS;
             Properties.Settings.Default.Save();
         }
 
