@@ -70,7 +70,7 @@ namespace RTU_Blue_Upgrade.RVS1
         public byte[] Recv(SerialPort serialPort)
         {
             int bytesRead = 0;
-            bool goodRead = false;
+            bool retry = false;
 
             if (IsExtended)
                 headerBuffer = new byte[Header.HEADER_EXT_SIZE];
@@ -80,7 +80,7 @@ namespace RTU_Blue_Upgrade.RVS1
             bytesRead = 0;
             do
             {
-                goodRead = false;
+                retry = false;
                 try
                 {
 
@@ -108,10 +108,10 @@ namespace RTU_Blue_Upgrade.RVS1
                     System.Console.Write("{0:X} ", headerBuffer[0]);
                     headerBuffer.Skip(1).ToArray().CopyTo(headerBuffer, 0);
                     bytesRead--;
-                    goodRead = true;
+                    retry = true;
                 }
 
-            } while (goodRead);
+            } while (retry);
             
 
 

@@ -46,7 +46,7 @@ namespace RTU_Blue_Upgrade.RVS1
 
         public static Header FromBytes(byte[] data)
         {
-            Header who = new Header();
+            Header header = new Header();
 
             // Only the short size is checked here. An extended key with fewer than 11 bytes fails
             // later, in the conversion calls.
@@ -55,28 +55,28 @@ namespace RTU_Blue_Upgrade.RVS1
 
             AddressWidthKey key = (AddressWidthKey)(Int16)BitConvert.ToUInt16Swapped(data, 0);
 
-            who.PayloadLength = BitConvert.ToUInt16Swapped(data, 2);
-            who.Type = data[4];
+            header.PayloadLength = BitConvert.ToUInt16Swapped(data, 2);
+            header.Type = data[4];
 
             int headerEnd;
 
             switch(key)
             {
                 case AddressWidthKey.OneByte:
-                    who.IsExtended = false;
+                    header.IsExtended = false;
                     headerEnd = HEADER_SIZE;
 
-                    who.Destination = data[5];
-                    who.Source = data[6];
+                    header.Destination = data[5];
+                    header.Source = data[6];
 
                     break;
 
                 case AddressWidthKey.TwoBytes:
-                    who.IsExtended = true;
+                    header.IsExtended = true;
                     headerEnd = HEADER_EXT_SIZE;
 
-                    who.Destination = BitConvert.ToUInt16Swapped(data, 5);
-                    who.Source = BitConvert.ToUInt16Swapped(data, 7);
+                    header.Destination = BitConvert.ToUInt16Swapped(data, 5);
+                    header.Source = BitConvert.ToUInt16Swapped(data, 7);
 
                     break;
                 default:
@@ -85,14 +85,14 @@ namespace RTU_Blue_Upgrade.RVS1
 
             // The CRC is read in native byte order, unlike the swapped fields, and covers every
             // byte before it.
-            who.crc = BitConverter.ToUInt16(data, headerEnd - 2);
+            header.crc = BitConverter.ToUInt16(data, headerEnd - 2);
             UInt16 calculatedCRC = CRC.Calculate(data, headerEnd - 2);
 
-            if (calculatedCRC != who.crc)
+            if (calculatedCRC != header.crc)
                 throw new ArgumentException("Checksum Error in header", "data");
 
 
-            return who;
+            return header;
         }
 
         public byte[] ToBytes()
