@@ -320,7 +320,7 @@ namespace RTU_Blue_Upgrade.RVS1.Commands
                     str += "," + responsePayload.Bytes[i + 1].ToString("000");
                     str += "]_";
                     num = Utilities.BitConvert.ToUInt16Swapped(responsePayload.Bytes, i + 2);
-                    num2= (double)((double)num - 2000) / (double)10;
+                    num2= ((double)num - 2000) / 10;
                     str +=(num2).ToString("0.0°F");
                     str += " ";
                 }
@@ -380,7 +380,6 @@ namespace RTU_Blue_Upgrade.RVS1.Commands
     {
         public UpradeComplete(UInt32 crc)
         {
-            payload.Bytes = System.Text.Encoding.ASCII.GetBytes("UC");
             payload.Bytes = new byte[6];
             System.Text.Encoding.ASCII.GetBytes("UC").CopyTo(payload.Bytes, 0);
             // The CRC follows "UC" as four big-endian bytes, making a 6-byte payload.
