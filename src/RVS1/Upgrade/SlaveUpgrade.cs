@@ -159,7 +159,7 @@ namespace RTU_Blue_Upgrade.RVS1.Upgrade
 
       // The scan uses its own read timeout; the original is restored at the end.
       int originalTimeout = serialPort.ReadTimeout;
-      int slaveScanTimtout = (int)Properties.Settings.Default.slaveScanTimeoutMS;
+      int slaveScanTimeout = (int)Properties.Settings.Default.slaveScanTimeoutMS;
       byte minSlaveAddress = Properties.Settings.Default.slaveMinAddress;
       byte maxSlaveAddress = Properties.Settings.Default.slaveMaxAddress;
       // Shared across all addresses, so at most 10 CRC retries in total for the whole scan.
@@ -168,7 +168,7 @@ namespace RTU_Blue_Upgrade.RVS1.Upgrade
       Stopwatch slaveLatency = new Stopwatch();      
 
       //Set the com ports receive timeout to the scan timeout
-      serialPort.ReadTimeout = slaveScanTimtout;
+      serialPort.ReadTimeout = slaveScanTimeout;
 
       ProcessEvents();
       maxSlaveLatencyMs = MinSlaveLatencyMs; // Should be 40 by default
@@ -236,7 +236,7 @@ namespace RTU_Blue_Upgrade.RVS1.Upgrade
         if (broadcast)
         {
           // Broadcast address; no reply is expected, so the pause gives devices time to switch.
-          command.Destination = 0xFFFE;
+          command.Destination = Header.BroadcastAddress;
           command.Send(serialPort);
           Thread.Sleep(300);
         }
@@ -273,25 +273,25 @@ namespace RTU_Blue_Upgrade.RVS1.Upgrade
 
     private void EnterUpgradeMode()
     {
-      UpgradeStart UpgradeStart;
+      UpgradeStart upgradeStart;
 
       string preString = "Entering Upgrade mode... ";
       statusLabel.Text = preString;
       
       if (upgradeFile.Type == UpgradeFile.ImageType.RTU_IMAGE)
-        UpgradeStart = new UpgradeStart(UpgradeStart.Mode.RTU_UPGRADE);
+        upgradeStart = new UpgradeStart(UpgradeStart.Mode.RTU_UPGRADE);
       else if(upgradeFile.Type == UpgradeFile.ImageType.OW_IMAGE)
-        UpgradeStart = new UpgradeStart(UpgradeStart.Mode.OW_UPDATE);
+        upgradeStart = new UpgradeStart(UpgradeStart.Mode.OW_UPDATE);
       else
         throw new ArgumentException("Invalid upgrade File");
 
       foreach (byte addr in slaves)
       {
         statusLabel.Text = preString + "RTU @" + addr;
-        UpgradeStart.Destination = addr;
+        upgradeStart.Destination = addr;
         try
         {
-          UpgradeStart.SendRecv(serialPort);
+          upgradeStart.SendRecv(serialPort);
         }
         catch (TimeoutException)
         {
@@ -300,7 +300,7 @@ namespace RTU_Blue_Upgrade.RVS1.Upgrade
           Thread.Sleep(2000);
           ProcessEvents();
           // Single retry; a second timeout propagates to RunUpgradeCommands and ends the upgrade.
-          UpgradeStart.SendRecv(serialPort);
+          upgradeStart.SendRecv(serialPort);
         }
       }
 
@@ -318,7 +318,7 @@ namespace RTU_Blue_Upgrade.RVS1.Upgrade
         statusLabel.Text = "Sending packet: " + (i + 1) + " / " + upgradeFile.Packets.Count;
         ProcessEvents();
         // Broadcast without replies, so delivery is only checked later in VerifyFixUpgrade.
-        SendUpgradePacket((ushort)i, 0xFFFE);
+        SendUpgradePacket(i, Header.BroadcastAddress);
         progressBar.PerformStep();
 
         // Wait maximum slave latency, not ideal time but good enough
@@ -387,7 +387,7 @@ namespace RTU_Blue_Upgrade.RVS1.Upgrade
     private void VerifyFixUpgrade()
     {
       // 0xFFFF asks for the CRC of the whole image rather than one packet.
-      UpgradeValidate command = new UpgradeValidate(0xFFFF);
+      UpgradeValidate command = new UpgradeValidate(UpgradeValidate.PacketNumAll);
       uint upCrc = 0;
       uint fileCRC;
       bool success = false;
