@@ -46,8 +46,7 @@ namespace RTU_Blue_Upgrade.RVS1.Upgrade
       // After padding, every packet is exactly PacketSize bytes.
       for (int i = 0; i < imageFileData.Length; i += PacketSize)
       {
-        byte[] temp = imageFileData.Skip(i).Take(PacketSize).ToArray();
-        packets.Add(temp);
+        packets.Add(imageFileData.Skip(i).Take(PacketSize).ToArray());
       }
     }
 
