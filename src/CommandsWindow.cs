@@ -49,14 +49,14 @@ public partial class CommandsWindow: Form {
   /// message box, and an empty string is returned so callers can still assign the result.
   /// </summary>
   private string CmdSendRecv(RVS1.Command cmd) {
-    string e = "";
+    string response = "";
     try {
       cmd.Destination = (ushort) numericRtuAddress.Value;
       cmd.SendRecv(serialPort);
-      e = cmd.ResponseString();
+      response = cmd.ResponseString();
     } catch (System.TimeoutException) { MessageBox.Show("Command Timed Out"); }
     catch (Exception exc) { MessageBox.Show("Error: "+exc.Message); }
-    return e;
+    return response;
   }
 
   /// <summary>
@@ -140,7 +140,7 @@ public partial class CommandsWindow: Form {
     // Setting Value fires numericRtuAddress_ValueChanged, which clears the cable map lists and
     // saves 0xFFFE as the last address. Restoring addr afterwards saves the real address again,
     // but the cleared map has to be re-read.
-    numericRtuAddress.Value = 0xFFFE;
+    numericRtuAddress.Value = RVS1.Header.BroadcastAddress;
     labelID2.Text = CmdSendRecv(new RVS1.Commands.ID2());
     numericRtuAddress.Value = addr;
   }
@@ -212,11 +212,11 @@ public partial class CommandsWindow: Form {
     // With no index picked nothing is sent. A non-empty reply is treated as an error and shown as
     // a popup for 3 seconds. An empty reply clears the tooltip.
     if (comboBoxCB.SelectedIndex < 0) return;
-    string c = CmdSendRecv(new RVS1.Commands.WriteCableMap((ushort)comboBoxCB.SelectedIndex, (byte)numericUpDownCableNum.Value, (byte)numericUpDownSensorNum.Value));
+    string response = CmdSendRecv(new RVS1.Commands.WriteCableMap((ushort)comboBoxCB.SelectedIndex, (byte)numericUpDownCableNum.Value, (byte)numericUpDownSensorNum.Value));
 
     // pop up an error tool tip if failed
-    if (c.Length > 0)
-      toolTip.Show(c, buttonCB, 3000);
+    if (response.Length > 0)
+      toolTip.Show(response, buttonCB, 3000);
     else
       toolTip.SetToolTip(buttonCB, "");
   }
